@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+public class GameManager : MonoBehaviour
+{
+    public static GameManager instance = null;
+
+    private string saveFileName = "gp2.dat";
+
+    [HideInInspector]
+    public string currentWord;
+
+	private bool saveLocked;
+
+    private bool dataLoaded;
+
+    private float timeFromLastSave;
+
+    [HideInInspector]
+    public int currentAlbumId = 1;
+
+    void Awake()
+    {
+        DontDestroyOnLoad(transform.gameObject);
+
+        if (FindObjectsOfType(GetType()).Length > 1)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
+        if (instance == null)
+        {
+            instance = this;
+        }
+    }
+
+	void Start()
+	{
+        Load();
+	}
+
+    void Update()
+    {
+        timeFromLastSave += Time.deltaTime;
+
+        if (timeFromLastSave > 10)
+        {
+            Save();
+            timeFromLastSave = 0;
+        }
+    }
+
+    void OnApplicationFocus(bool focusStatus)
+    {
+        if (!focusStatus)
+        {
+            Save();
+        }
+    }
+
+    void OnApplicationPause(bool focusStatus)
+    {
+        if (focusStatus)
+        {
+            Save();
+        }
+    }
+
+    void OnApplicationQuit()
+    {
+        Save();
+    }
+
+    void Save()
+    {
+        if (!dataLoaded)
+        {
+            return;
+        }
+
+        if (saveLocked)
+        {
+            Invoke("Save", 0.5f);
+            return;
+        }
+
+		if (Database.instance.tutorialState == 999)
+		{
+            saveLocked = true;
+
+	        BinaryFormatter binaryFormatter = new BinaryFormatter();
+	        FileStream stream = File.Create(Application.persistentDataPath + "/" + saveFileName);
+            GameProgress progress = new GameProgress();
+			progress.albums = Database.instance.albums;
+            progress.tips = Database.instance.tips;
+			progress.tutorialState = Database.instance.tutorialState;
+            binaryFormatter.Serialize(stream, progress);
+	        stream.Close();
+		}
+
+        saveLocked = false;
+    }
+
+    void Load()
+    {
+        bool dataAlreadyExisted = false;
+
+        if (File.Exists(Application.persistentDataPath + "/" + saveFileName))
+        {
+	        BinaryFormatter binaryFormatter = new BinaryFormatter();
+	        FileStream stream = File.Open(Application.persistentDataPath + "/" + saveFileName, FileMode.Open);
+
+			if (stream.Length > 0)
+			{
+                dataAlreadyExisted = true;
+
+	            GameProgress progress = (GameProgress) binaryFormatter.Deserialize(stream);
+                Database.instance.tips = progress.tips;
+				Database.instance.tutorialState = progress.tutorialState;
+
+                foreach (int albumKey in Database.instance.albums.Keys)
+                {
+                    Album album;
+                    if (!progress.albums.TryGetValue(albumKey, out album))
+                    {
+                        progress.albums.Add(albumKey, Database.instance.albums[albumKey]);
+                        continue;
+                    }
+
+                    foreach (string picture in Database.instance.albums[albumKey].pictures.Keys)
+                    {
+                        Picture pic;
+                        if (!progress.albums[albumKey].pictures.TryGetValue(picture, out pic))
+                        {
+                            progress.albums[albumKey].pictures.Add(picture, Database.instance.albums[albumKey].pictures[picture]);
+                        }
+                    }
+                }
+
+                Picture shlem;
+                if (progress.albums[3].pictures.TryGetValue("ШЛЕМ", out shlem))
+                {
+                    progress.albums[3].pictures.Remove("ШЛЕМ");
+                    progress.albums[3].pictures["ШОЛОМ"].locked = false;
+                }
+
+                Database.instance.albums = progress.albums;
+			}
+
+	        stream.Close();
+		}
+
+        dataLoaded = true;
+
+        if (!dataAlreadyExisted)
+        {
+            Save();
+        }
+    }
+}
+
+[Serializable]
+public class GameProgress
+{
+    public int tutorialState;
+    public Dictionary<int, Album> albums = new Dictionary<int, Album>();
+	public int tips = 10;
+}
