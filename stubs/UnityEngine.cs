@@ -270,14 +270,13 @@ namespace UnityEngine
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 		}
 
-		static void each(string method, params object[] args)
+		/// <summary>Calls the method on every started behaviour of the active objects, as the engine sends its messages.</summary>
+		public static void Send(string method, params object[] args)
 		{
 			foreach (MonoBehaviour behaviour in behaviours())
 				if (behaviour.started && !behaviour.destroyed)
 					behaviour.call(method, args);
 		}
-
-		public static void Send(string method, params object[] args) { each(method, args); }
 
 		public static void Frame()
 		{
@@ -288,8 +287,8 @@ namespace UnityEngine
 				if (!behaviour.destroyed)
 					behaviour.call("Start");
 			}
-			each("FixedUpdate");
-			each("Update");
+			Send("FixedUpdate");
+			Send("Update");
 			foreach (var due in invokes.Where(i => i.due <= time).ToList())
 			{
 				invokes.Remove(due);
