@@ -2,7 +2,6 @@
 // game's four scenes and seven prefabs as those files would hold them (objects, components,
 // serialized fields, onClick listeners) and registers them with the engine stand-in.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 

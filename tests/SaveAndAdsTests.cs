@@ -8,7 +8,9 @@ using Xunit;
 /// <summary>Jobs 10 and 11: saving progress and the ads.</summary>
 public class SaveAndAdsTests
 {
-	static bool Saved() { return File.Exists(Path.Combine(Game.Folder, "gp2.dat")); }
+	static string SavePath() { return Path.Combine(Game.Folder, "gp2.dat"); }
+
+	static bool Saved() { return File.Exists(SavePath()); }
 
 	[Fact]
 	public void ProgressSurvivesQuitAndLoadsOnTheNextStart()
@@ -43,13 +45,13 @@ public class SaveAndAdsTests
 		Database.instance.tutorialState = 999;
 		Engine.Run(10);
 		Assert.True(Saved());
-		File.Delete(Path.Combine(Game.Folder, "gp2.dat"));
+		File.Delete(SavePath());
 		Engine.Send("OnApplicationFocus", true);
 		Engine.Send("OnApplicationPause", false);
 		Assert.False(Saved());
 		Engine.Send("OnApplicationFocus", false);
 		Assert.True(Saved());
-		File.Delete(Path.Combine(Game.Folder, "gp2.dat"));
+		File.Delete(SavePath());
 		Engine.Send("OnApplicationPause", true);
 		Assert.True(Saved());
 	}
@@ -63,7 +65,7 @@ public class SaveAndAdsTests
 		Game.Album(1).pictures.Remove(missing);
 		Game.Album(3).pictures.Add("ШЛЕМ", new Picture("helmet", Game.Album(3).pictures["ШОЛОМ"].buttons));
 		progress.albums.Remove(10);
-		using (FileStream stream = File.Create(Path.Combine(Game.Folder, "gp2.dat")))
+		using (FileStream stream = File.Create(SavePath()))
 			new BinaryFormatter().Serialize(stream, progress);
 
 		Game.Start(Game.Folder);
