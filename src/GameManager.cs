@@ -94,13 +94,21 @@ public class GameManager : MonoBehaviour
             saveLocked = true;
 
 	        BinaryFormatter binaryFormatter = new BinaryFormatter();
-	        FileStream stream = File.Create(Application.persistentDataPath + "/" + saveFileName);
-            GameProgress progress = new GameProgress();
-			progress.albums = Database.instance.albums;
-            progress.tips = Database.instance.tips;
-			progress.tutorialState = Database.instance.tutorialState;
-            binaryFormatter.Serialize(stream, progress);
-	        stream.Close();
+            try
+            {
+	            using (FileStream stream = File.Create(Application.persistentDataPath + "/" + saveFileName))
+	            {
+                    GameProgress progress = new GameProgress();
+					progress.albums = Database.instance.albums;
+                    progress.tips = Database.instance.tips;
+					progress.tutorialState = Database.instance.tutorialState;
+                    binaryFormatter.Serialize(stream, progress);
+	            }
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e);
+            }
 		}
 
         saveLocked = false;
@@ -114,45 +122,53 @@ public class GameManager : MonoBehaviour
         {
 	        BinaryFormatter binaryFormatter = new BinaryFormatter();
 	        FileStream stream = File.Open(Application.persistentDataPath + "/" + saveFileName, FileMode.Open);
+            try
+            {
+				if (stream.Length > 0)
+				{
+                    dataAlreadyExisted = true;
 
-			if (stream.Length > 0)
-			{
-                dataAlreadyExisted = true;
+		            GameProgress progress = (GameProgress) binaryFormatter.Deserialize(stream);
+                    Database.instance.tips = progress.tips;
+					Database.instance.tutorialState = progress.tutorialState;
 
-	            GameProgress progress = (GameProgress) binaryFormatter.Deserialize(stream);
-                Database.instance.tips = progress.tips;
-				Database.instance.tutorialState = progress.tutorialState;
-
-                foreach (int albumKey in Database.instance.albums.Keys)
-                {
-                    Album album;
-                    if (!progress.albums.TryGetValue(albumKey, out album))
+                    foreach (int albumKey in Database.instance.albums.Keys)
                     {
-                        progress.albums.Add(albumKey, Database.instance.albums[albumKey]);
-                        continue;
-                    }
-
-                    foreach (string picture in Database.instance.albums[albumKey].pictures.Keys)
-                    {
-                        Picture pic;
-                        if (!progress.albums[albumKey].pictures.TryGetValue(picture, out pic))
+                        Album album;
+                        if (!progress.albums.TryGetValue(albumKey, out album))
                         {
-                            progress.albums[albumKey].pictures.Add(picture, Database.instance.albums[albumKey].pictures[picture]);
+                            progress.albums.Add(albumKey, Database.instance.albums[albumKey]);
+                            continue;
+                        }
+
+                        foreach (string picture in Database.instance.albums[albumKey].pictures.Keys)
+                        {
+                            Picture pic;
+                            if (!progress.albums[albumKey].pictures.TryGetValue(picture, out pic))
+                            {
+                                progress.albums[albumKey].pictures.Add(picture, Database.instance.albums[albumKey].pictures[picture]);
+                            }
                         }
                     }
-                }
 
-                Picture shlem;
-                if (progress.albums[3].pictures.TryGetValue("ШЛЕМ", out shlem))
-                {
-                    progress.albums[3].pictures.Remove("ШЛЕМ");
-                    progress.albums[3].pictures["ШОЛОМ"].locked = false;
-                }
+                    Picture shlem;
+                    if (progress.albums[3].pictures.TryGetValue("ШЛЕМ", out shlem))
+                    {
+                        progress.albums[3].pictures.Remove("ШЛЕМ");
+                        progress.albums[3].pictures["ШОЛОМ"].locked = false;
+                    }
 
-                Database.instance.albums = progress.albums;
-			}
-
-	        stream.Close();
+                    Database.instance.albums = progress.albums;
+				}
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e);
+            }
+            finally
+            {
+	            stream.Close();
+            }
 		}
 
         dataLoaded = true;

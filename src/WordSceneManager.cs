@@ -75,6 +75,12 @@ public class WordSceneManager : MonoBehaviour
                 Destroy(obj);
             }
 
+            if (currentTutState == 999)
+            {
+                currentTutStateRendered = currentTutState;
+                return;
+            }
+
             Object fingerObject = Resources.Load("Prefabs/Finger");
 			GameObject tutFinger = Instantiate(fingerObject) as GameObject;
 			RectTransform rt = tutFinger.GetComponent<RectTransform>();

@@ -54,6 +54,13 @@ public class SaveAndAdsTests
 		File.Delete(SavePath());
 		Engine.Send("OnApplicationPause", true);
 		Assert.True(Saved());
+
+		// A save that fails is tried again at the next one.
+		Directory.Delete(Game.Folder, true);
+		Engine.Send("OnApplicationFocus", false);
+		Directory.CreateDirectory(Game.Folder);
+		Engine.Run(10);
+		Assert.True(Saved());
 	}
 
 	[Fact]
@@ -75,6 +82,15 @@ public class SaveAndAdsTests
 		Assert.Equal(missing, Game.Album(1).pictures.Keys.Last());
 		Assert.False(Game.Album(3).pictures.ContainsKey("ШЛЕМ"));
 		Assert.False(Game.Album(3).pictures["ШОЛОМ"].locked);
+
+		// A save that can't be read starts the game afresh, which saves again once the tutorial is done.
+		File.WriteAllText(SavePath(), "not a save");
+		Game.Start(Game.Folder);
+		Assert.Equal(0, Database.instance.tutorialState);
+		Database.instance.tutorialState = 999;
+		Engine.Run(10);
+		Game.Start(Game.Folder);
+		Assert.Equal(999, Database.instance.tutorialState);
 	}
 
 	[Fact]

@@ -183,6 +183,7 @@ public class WordSceneTests
 			Game.Press("ЮЛЬПАН"[step].ToString());
 		}
 		Assert.Equal(999, Database.instance.tutorialState);
+		Assert.Empty(Fingers());
 		Assert.True(Game.Picture("ТЮЛЬПАН").solved);
 		Assert.Equal(9, Database.instance.tips);
 		Game.Press("Назад");
