@@ -45,8 +45,7 @@ public class CoverTile : MonoBehaviour
 
 		// With no hints left the tile stays shut and an error sound plays.
 		if (Database.instance.tips == 0) {
-			AudioClip sound = SoundManager.instance.wrongSound;
-			AudioSource.PlayClipAtPoint(sound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(SoundManager.instance.wrongSound, Vector3.zero);
 		} else {
 			open ();
 

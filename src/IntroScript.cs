@@ -7,8 +7,7 @@ public class IntroScript : MonoBehaviour
 
     void Update()
     {
-        bool visible = Application.isShowingSplashScreen;
-        if (visible)
+        if (Application.isShowingSplashScreen)
         {
             return;
         }

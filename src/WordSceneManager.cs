@@ -166,12 +166,10 @@ public class WordSceneManager : MonoBehaviour
 		var resourcePrefab = Resources.Load("Prefabs/LetterButton");
 
 		List<char> chars = getButtons();
-		int charsCount = chars.Count;
 
-		string tempEnteredWord = defaultEnteredWord;
-		char[] arr = tempEnteredWord.ToCharArray();
+		char[] arr = defaultEnteredWord.ToCharArray();
 
-		for (int i = 0; i < charsCount; i++)
+		for (int i = 0; i < chars.Count; i++)
 		{
 			GameObject newObject = Instantiate(resourcePrefab) as GameObject;
 			Button button = newObject.GetComponent<Button> ();
@@ -203,15 +201,13 @@ public class WordSceneManager : MonoBehaviour
 
     void generateCoverLines()
     {
-        int linesCount = coverLines.Count;
-
         var resourcePrefab = Resources.Load("Prefabs/CoverTile");
 
         Picture foundPicture;
         Database.instance.albums[GameManager.instance.currentAlbumId].pictures.TryGetValue(desiredWord, out foundPicture);
 
         int globalCounter = 1;
-        for (int lineNumber = 0; lineNumber < linesCount; lineNumber++)
+        for (int lineNumber = 0; lineNumber < coverLines.Count; lineNumber++)
         {
             for (int i = 0; i < 6; i++)
             {
@@ -287,8 +283,7 @@ public class WordSceneManager : MonoBehaviour
 
 			refreshResultWord();
 
-			int selectedCount = selectedButtons.Count;
-			for (int i = 0; i < selectedCount; i++)
+			for (int i = 0; i < selectedButtons.Count; i++)
 			{
 				selectedButtons [i].transform.localScale = new Vector3(1,1,1);
 			}
@@ -331,8 +326,7 @@ public class WordSceneManager : MonoBehaviour
 
 		if (enteredWord.Length == desiredWord.Length)
 		{
-            bool completeLevel = checkForCompleteLevel();
-            if (completeLevel)
+            if (checkForCompleteLevel())
             {
                 addTips(desiredWord.Length);
 
@@ -360,8 +354,7 @@ public class WordSceneManager : MonoBehaviour
             {
                 guessedText.color = new Color(1f, 0.2f, 0.2f);
 
-                AudioClip clip = SoundManager.instance.wrongSound;
-                AudioSource.PlayClipAtPoint(clip, Vector3.zero);
+                AudioSource.PlayClipAtPoint(SoundManager.instance.wrongSound, Vector3.zero);
             }
 		}
 		else
@@ -377,8 +370,7 @@ public class WordSceneManager : MonoBehaviour
 			return false;
 		}
 
-        AudioClip clip = SoundManager.instance.successSound;
-        AudioSource.PlayClipAtPoint(clip, Vector3.zero);
+        AudioSource.PlayClipAtPoint(SoundManager.instance.successSound, Vector3.zero);
 
 		return true;
 	}
