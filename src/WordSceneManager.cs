@@ -185,7 +185,7 @@ public class WordSceneManager : MonoBehaviour
 				{
 					if (arr[j].ToString() == letter)
 					{
-						button.transform.localScale = new Vector3(0f,0f,0f);
+						button.transform.localScale = Vector3.zero;
 						arr[j] = '1';
 						break;
 					}
@@ -267,7 +267,7 @@ public class WordSceneManager : MonoBehaviour
 			Database.instance.tutorialState++;
 		}
 
-        button.transform.localScale = new Vector3(0f, 0f, 0f);
+        button.transform.localScale = Vector3.zero;
 		enteredWord += buttonLetter;
 
 		refreshResultWord();
@@ -285,7 +285,7 @@ public class WordSceneManager : MonoBehaviour
 
 			for (int i = 0; i < selectedButtons.Count; i++)
 			{
-				selectedButtons [i].transform.localScale = new Vector3(1,1,1);
+				selectedButtons [i].transform.localScale = Vector3.one;
 			}
 
 			selectedButtons.Clear ();
@@ -301,7 +301,7 @@ public class WordSceneManager : MonoBehaviour
             refreshResultWord();
 
             Button lastButton = selectedButtons [selectedButtons.Count - 1];
-            lastButton.transform.localScale = new Vector3(1,1,1);
+            lastButton.transform.localScale = Vector3.one;
             selectedButtons.Remove(lastButton);            
         }
 	}

@@ -129,7 +129,7 @@ namespace UnityEngine
 	{
 		public Transform parent;
 		public readonly List<Transform> children = new List<Transform>();
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale = Vector3.one;
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
@@ -213,6 +213,7 @@ namespace UnityEngine
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 	}
 
 	public struct Color
