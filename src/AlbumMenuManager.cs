@@ -26,23 +26,23 @@ public class AlbumMenuManager : MonoBehaviour {
 				GameObject newObject =  Instantiate (albumPrefab) as GameObject;
 				AlbumHolder albumScript = newObject.GetComponent<AlbumHolder> ();
 				Button albumButton = newObject.GetComponent<Button>();
-				int photosAvailable = 0;
+				int photosSolved = 0;
 				foreach (string word in Database.instance.albums [id].pictures.Keys) 
 				{
 					if (Database.instance.albums [id].pictures [word].solved) 
 					{
-						photosAvailable++;
+						photosSolved++;
 					}
 				}
 				// Shows solved over total, for example 3 of 10 solved gives "3 / 10".
-				albumScript.label.text = photosAvailable + " / " + Database.instance.albums [id].pictures.Count;
-				if (photosAvailable < Database.instance.albums [id].pictures.Count) {
+				albumScript.label.text = photosSolved + " / " + Database.instance.albums [id].pictures.Count;
+				if (photosSolved < Database.instance.albums [id].pictures.Count) {
 					noMoreAlbums = false;
 				}
 
 				// Copies the id so each button's lambda keeps its own album id.
-				int local = id;
-				albumButton.onClick.AddListener(()=>AlbumPressed(local));
+				int albumId = id;
+				albumButton.onClick.AddListener(()=>AlbumPressed(albumId));
 				newObject.transform.SetParent (albumsContainer.transform, false);
 				if (Database.instance.tutorialState < 999)
 				{

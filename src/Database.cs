@@ -403,7 +403,7 @@ public class Database : MonoBehaviour
 
         albums.Add(5, things);
 
-        ///порівняння
+        //порівняння
         Album compare = new Album(6);
 
         addToAlbum(compare, "ЧІПСИ", "chips");

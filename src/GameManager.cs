@@ -63,9 +63,9 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    void OnApplicationPause(bool focusStatus)
+    void OnApplicationPause(bool pauseStatus)
     {
-        if (focusStatus)
+        if (pauseStatus)
         {
             Save();
         }
