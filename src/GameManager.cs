@@ -141,12 +141,12 @@ public class GameManager : MonoBehaviour
                             continue;
                         }
 
-                        foreach (string picture in Database.instance.albums[albumKey].pictures.Keys)
+                        foreach (string word in Database.instance.albums[albumKey].pictures.Keys)
                         {
                             Picture pic;
-                            if (!progress.albums[albumKey].pictures.TryGetValue(picture, out pic))
+                            if (!progress.albums[albumKey].pictures.TryGetValue(word, out pic))
                             {
-                                progress.albums[albumKey].pictures.Add(picture, Database.instance.albums[albumKey].pictures[picture]);
+                                progress.albums[albumKey].pictures.Add(word, Database.instance.albums[albumKey].pictures[word]);
                             }
                         }
                     }
